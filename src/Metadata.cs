@@ -12,6 +12,8 @@ using QuadeTia.HtmlEditorControl.Domain.BOs.UserOptions;
 
 using WpfHtmlEditor.VisualStudio.Design.ValueEditors;
 
+[assembly: ProvideMetadata(typeof(WpfHtmlEditor.VisualStudio.Design.Metadata))]
+
 namespace WpfHtmlEditor.VisualStudio.Design
 {
     /// <summary>

@@ -183,7 +183,7 @@ namespace WpfHtmlEditor.VisualStudio.Design
                     // Call this twice to set Options to be the source property
                     assignOptions();
 
-                    OnPropertyChanged("Options.EnterKeyResponse");
+                    OnPropertyChanged("EnterKeyResponse");
                 }
             }
         }

@@ -4,7 +4,6 @@
  * text back to the property.
  */
 using System.Windows;
-using EditorShared.Helpers;
 using Microsoft.Windows.Design.PropertyEditing;
 using QuadeTia.WpfHtmlEditor.Extensions.Dialogs;
 
