@@ -24,18 +24,18 @@ namespace WpfHtmlEditor.VisualStudio.Design
         /// </summary>
         public CustomContextMenuProvider()
         {
-            // Each entry is marked checkable, and its Execute event is wired before the entry is
+            // Each entry is a one-shot command, and its Execute event is wired before the entry is
             // added to Items.
-            var menuActionOnlineDocumentation = new MenuAction("Online Documentation") { Checkable = true };
+            var menuActionOnlineDocumentation = new MenuAction("Online Documentation");
             menuActionOnlineDocumentation.Execute += onlineDocumentation_Execute;
 
-            var menuActionSupport = new MenuAction("Support Help Desk") { Checkable = true };
+            var menuActionSupport = new MenuAction("Support Help Desk");
             menuActionSupport.Execute += support_Execute;
             
-            var menuActionCheck4Updates = new MenuAction("Check for version update") { Checkable = true };
+            var menuActionCheck4Updates = new MenuAction("Check for version update");
             menuActionCheck4Updates.Execute += check4Updates_Execute;
 
-            var menuActionAbout = new MenuAction("About") { Checkable = true };
+            var menuActionAbout = new MenuAction("About");
             menuActionAbout.Execute += about_Execute;
 
             // Entries appear in the menu in the order they are added here.

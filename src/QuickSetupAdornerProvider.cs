@@ -47,9 +47,14 @@ namespace WpfHtmlEditor.VisualStudio.Design
         /// </summary>
         private void createAdornerPanel()
         {
-            // This keeps the panel built only once per provider instance.
+            // This keeps the panel built only once per provider instance; a later activation puts
+            // its new UI in place of the old one.
             if (_adornersPanel != null)
+            {
+                _adornersPanel.Children.Clear();
+                _adornersPanel.Children.Add(_quickSetupUi);
                 return;
+            }
 
             // Focusable content lets controls inside the panel take keyboard focus.
             _adornersPanel = new AdornerPanel

@@ -3,6 +3,7 @@
  * text dialog seeded with the property's current string. Confirming the dialog writes the edited
  * text back to the property.
  */
+using System;
 using System.Windows;
 using Microsoft.Windows.Design.PropertyEditing;
 using QuadeTia.WpfHtmlEditor.Extensions.Dialogs;
@@ -32,11 +33,11 @@ namespace WpfHtmlEditor.VisualStudio.Design.ValueEditors
                propertyValue.StringValue = teDlg.MainText;
             }
          }
-         catch
+         catch (Exception ex)
          {
-            // Any exception while creating or showing the dialog sets the property to an empty
-            // string.
-            propertyValue.StringValue = "";
+            // Any exception while creating or showing the dialog is reported in a message box and
+            // leaves the property unchanged.
+            MessageBox.Show(ex.Message, "Error opening the text editor");
          }
       }
    }
