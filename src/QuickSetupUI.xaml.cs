@@ -62,12 +62,11 @@ namespace WpfHtmlEditor.VisualStudio.Design
 
             _editorModelItem = editorModelItem;
             // Set Url
-            var endPointUrl = editorModelItem.Properties["ProductVersion"].ComputedValue as string;
+            var productVersion = editorModelItem.Properties["ProductVersion"].ComputedValue as string;
             // The ComputedValue of the ProductVersion property, or null if it is not a string, is
             // passed with a fixed name to UrlFactory. The navigator built from it supplies the
             // documentation and update links.
-            var uf = new UrlFactory(@"wpfHtmlEditor", endPointUrl);
-            _webLinksNavigator = new WebLinksNavigator(uf);
+            _webLinksNavigator = new WebLinksNavigator(new UrlFactory(@"wpfHtmlEditor", productVersion));
         }
 
         #region Properties
